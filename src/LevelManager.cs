@@ -1,0 +1,75 @@
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+
+public class LevelManager : Singleton<LevelManager>
+{
+  public SudokuType curType = SudokuType.Sudoku9X9;
+  // Start is called before the first frame update
+  void Start()
+  {
+
+  }
+
+  // Update is called once per frame
+  void Update()
+  {
+
+  }
+  /// <summary>
+  /// 重置关卡
+  /// </summary>
+  public void ResetLevel()
+  {
+
+  }
+
+  /// <summary>
+  /// 下一个关卡
+  /// </summary>
+  public void LastLevel()
+  {
+    // Only the 9x9 level moves here, whatever curType is; no check against MaxLevelOf9x9 is made,
+    // so the value can pass the level count.
+    GameDateManager.CurSudokuLevel9x9++;
+  }
+
+  /// <summary>
+  /// 下一个关卡类型
+  /// </summary>
+  public void LastType()
+  {
+
+  }
+
+  /// <summary>
+  /// 选择关卡
+  /// </summary>
+  /// <param name="level"></param>
+  public void SelectLevel(int level)
+  {
+    // Picking the level already current leaves the data untouched.
+    if (level == GameDateManager.CurSudokuLevel9x9)
+    {
+      return;
+    }
+    GameDateManager.CurSudokuLevel9x9 = level;
+
+  }
+  /// <summary>
+  /// 选择关卡类型
+  /// </summary>
+  /// <param name="type"></param>
+  public void SelectType(SudokuType type)
+  {
+    // Choosing the type already selected returns early, so only a real change reaches the
+    // assignment below.
+    if (type == curType)
+    {
+      return;
+    }
+    //如果不相同，进入
+    curType = type;
+  }
+
+}
