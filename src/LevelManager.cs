@@ -21,7 +21,7 @@ public class LevelManager : Singleton<LevelManager>
   /// </summary>
   public void ResetLevel()
   {
-
+    GameDateManager.CurSudokuLevel9x9 = 1;
   }
 
   /// <summary>
@@ -39,7 +39,7 @@ public class LevelManager : Singleton<LevelManager>
   /// </summary>
   public void LastType()
   {
-
+    curType = curType == SudokuType.SudokuMulti ? SudokuType.Sudoku4X4 : curType + 1;
   }
 
   /// <summary>
