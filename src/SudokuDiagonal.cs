@@ -156,13 +156,15 @@ public class SudokuDiagonal : Sudoku, HouseInterface, CanPlacedPanel
     {
       //依次判断本宫一维数组里，col，row，house数组是否有和自己一样的数字
       if (numInput == col[i] || numInput == row[i] ||
-          numInput == house[i])
+          numInput == house[i] ||
+          (curI == curJ && numInput == GetCurPanelNumber(diagonalArrayL[i])) ||
+          (curI + curJ == 8 && numInput == GetCurPanelNumber(diagonalArrayR[i])))
       {
         //非法
         return false;
       }
     }
-    // This check covers only the row, column and house; the diagonals are not tested here.
+    // The row, column and house are checked, and the diagonal that the cell lies on.
     return true;
   }
   //宫的实现方法
@@ -185,6 +187,19 @@ public class SudokuDiagonal : Sudoku, HouseInterface, CanPlacedPanel
         trans[j].GetComponentInChildren<Text>().text = i.ToString();
       }
     }
+  }
+
+  public override int[,] CreateSudoku()
+  {
+    // Each digit goes into every house in turn, with no backtracking, so some cells can stay blank.
+    for (int i = 1; i <= sizeOfSudoku; i++)
+    {
+      for (int j = 0; j < sizeOfSudoku; j++)
+      {
+        CheckPos(GetCurHouse(j), i);
+      }
+    }
+    return numArray;
   }
 
     public override Transform[] GetCurHouse(int indexHouse)

@@ -99,6 +99,19 @@ public class SudokuJigsaw : Sudoku, HouseInterface, CanPlacedPanel
     }
   }
 
+  public override int[,] CreateSudoku()
+  {
+    // Each digit goes into every house in turn, with no backtracking, so some cells can stay blank.
+    for (int i = 1; i <= sizeOfSudoku; i++)
+    {
+      for (int j = 0; j < sizeOfSudoku; j++)
+      {
+        CheckPos(GetCurHouse(j), i);
+      }
+    }
+    return numArray;
+  }
+
     public override Transform[] GetCurHouse(int indexHouse)
   {
     //三行三列九宫

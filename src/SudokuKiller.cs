@@ -111,6 +111,20 @@ public class SudokuKiller : Sudoku, HouseInterface, CanPlacedPanel, Sudokukiller
         }
     }
 
+    public override int[,] CreateSudoku()
+    {
+        // Each digit goes into every house in turn, with no backtracking, so some cells can stay
+        // blank.
+        for (int i = 1; i <= sizeOfSudoku; i++)
+        {
+            for (int j = 0; j < sizeOfSudoku; j++)
+            {
+                CheckPos(GetCurHouse(j), i);
+            }
+        }
+        return numArray;
+    }
+
     //获取当前宫
     public override Transform[] GetCurHouse(int indexHouse)
     {

@@ -1,0 +1,84 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Loads the example's scene of a variant at a level written to the save file.
+/// </summary>
+public class SceneFolder : SaveFolder
+{
+    protected static SudokuScene StartScene(SudokuType type, int level)
+    {
+        switch (type)
+        {
+            case SudokuType.Sudoku4X4:
+                GameDateManager.CurSudokuLevel4x4 = level;
+                break;
+            case SudokuType.Sudoku6X6:
+                GameDateManager.CurSudokuLevel6x6 = level;
+                break;
+            case SudokuType.SudokuDiagonal:
+                GameDateManager.CurSudokuLevelDiagonal = level;
+                break;
+            case SudokuType.SudokuJigsaw:
+                GameDateManager.CurSudokuLevelJigsaw = level;
+                break;
+            case SudokuType.SudokuKiller:
+                GameDateManager.CurSudokuLevelKiller = level;
+                break;
+            default:
+                GameDateManager.CurSudokuLevel9x9 = level;
+                break;
+        }
+        GameDateManager.SaveDataWithFile();
+        return SudokuScene.Load(type);
+    }
+
+    /// <summary>
+    /// The board's generated numbers before any cell is blanked, from a scene of its own.
+    /// </summary>
+    protected static int[,] Generated(SudokuType type)
+    {
+        Sudoku board = SudokuScene.Build(type).board;
+        board.Initialize();
+        ((HouseInterface)board).AddHouse();
+        board.CreateSudoku();
+        return Numbers(board);
+    }
+
+    protected static int[,] Numbers(Sudoku board)
+    {
+        int[,] numbers = new int[board.sizeOfSudoku, board.sizeOfSudoku];
+        for (int r = 0; r < board.sizeOfSudoku; r++)
+        {
+            for (int c = 0; c < board.sizeOfSudoku; c++)
+            {
+                numbers[r, c] = board.GetCurPanelNumber(board.totalArray[r, c]);
+            }
+        }
+        return numbers;
+    }
+
+    protected static int GeneratedAt(int[,] generated, Transform cell)
+    {
+        return generated[cell.GetComponent<NumPanelData>().indexOfRow, cell.GetComponent<NumPanelData>().indexOfColumn];
+    }
+
+    protected static List<Transform> Blanked(Sudoku board)
+    {
+        List<Transform> blanked = new List<Transform>();
+        foreach (Transform cell in board.numPanelList)
+        {
+            if (cell.GetComponent<NumPanelData>().numDataType == NumDataType.None)
+            {
+                blanked.Add(cell);
+            }
+        }
+        return blanked;
+    }
+
+    protected static void SetText(Transform cell, int number)
+    {
+        cell.GetComponentInChildren<Text>().text = number == 0 ? string.Empty : number.ToString();
+    }
+}
