@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -26,15 +27,35 @@ public class SudokuScene
     /// </summary>
     private static readonly string[] jigsawMap =
     {
-        "000111122",
-        "000111222",
-        "000142255",
-        "333145225",
-        "333445555",
-        "333444445",
+        "001112222",
+        "000011122",
+        "003111522",
+        "303444552",
+        "333444555",
+        "333444585",
+        "666777885",
         "666778888",
-        "666777788",
-        "666777888"
+        "666777788"
+    };
+
+    /// <summary>
+    /// The boards fill each house digit by digit, taking the first cell that fits and never going
+    /// back, so the order of a house's cells decides the grid: in row order some cells of a board
+    /// of nine stay blank, and a blanked one of them may fit no digit. So each house of nine lists
+    /// its cells in the order of their digits here, a grid that keeps every rule of the boards of
+    /// nine (the diagonals and the jigsaw's regions too).
+    /// </summary>
+    private static readonly string[] fillOrder =
+    {
+        "249368715",
+        "356971824",
+        "781542639",
+        "512783496",
+        "467195283",
+        "893426571",
+        "928614357",
+        "675839142",
+        "134257968"
     };
 
     private static readonly string[] houseNames =
@@ -114,8 +135,16 @@ public class SudokuScene
                 cell.AddComponent<Image>().color = tipsColors[(int)TipsType.Empty];
                 scene.NewObject(cell).AddComponent<Text>();
                 cells[r, c] = cell.transform;
-                houses[HouseOf(type, r, c)].Add(cell.transform);
             }
+        }
+        List<int> order = Enumerable.Range(0, size * size).ToList();
+        if (size == 9)
+        {
+            order = order.OrderBy(k => fillOrder[k / 9][k % 9]).ToList();
+        }
+        foreach (int k in order)
+        {
+            houses[HouseOf(type, k / size, k % size)].Add(cells[k / size, k % size]);
         }
         FieldInfo typeArrayField = scene.board.GetType().GetField("typeArray", BindingFlags.Instance | BindingFlags.NonPublic);
         object typeArray = Activator.CreateInstance(typeArrayField.FieldType);
