@@ -25,9 +25,9 @@ public class SudokuController : MonoBehaviour
     public void AddNum(int num)
     {
         targetPanel.GetComponentInChildren<Text>().text = num.ToString();
+        ClearAllBgTips();
         ShowWaringTips();
 		ShowErrorTips(num);
-        ClearAllBgTips();
         CheckFinishCurLevel();
     } 
     /// <summary>
@@ -90,9 +90,9 @@ public class SudokuController : MonoBehaviour
     {
         ClearAllBgTips();
         this.targetPanel = targetPanel;
-        // Cells marked None are the blanked ones, and for them the operation panel is hidden; the
-        // other cells show it with the area highlight.
-        if (targetPanel.GetComponent<NumPanelData>().numDataType == NumDataType.None)
+        // Cells marked None are the blanked ones that the player fills: they show the operation
+        // panel with the area highlight, and the other cells hide it.
+        if (targetPanel.GetComponent<NumPanelData>().numDataType != NumDataType.None)
         {
             GameUIManager.Instance.operationPanel.HideCurWindow();
         }

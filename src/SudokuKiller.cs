@@ -64,8 +64,13 @@ public class SudokuKiller : Sudoku, HouseInterface, CanPlacedPanel, Sudokukiller
 
     //比较虚线格和空格的和
     private bool EqualSum(Transform trans) {
-        // Currently accepts every cell, so only the base rules decide.
-        return true;
+        SudokuKillerDottedLineGrid grid = sudokuKillerDottedLineGrid[trans.GetComponent<NumPanelData>().indexOfDottedLineGrid];
+        int sum = 0;
+        for (int i = 0; i < grid.sumChild.Length; i++)
+        {
+            sum += GetCurPanelNumber(grid.sumChild[i]);
+        }
+        return sum + string.Empty == grid.sumText.text;
     }
 
     //检验某一宫是否可放
