@@ -103,16 +103,18 @@ public class PlayTests : SceneFolder
     }
 
     [Fact]
-    public void DiagonalCanPlacedSingle_RefusesADigitThatStandsElsewhereOnTheCellsDiagonal()
+    public void Diagonal_RefusesADigitThatStandsElsewhereOnTheCellsDiagonal()
     {
         Sudoku board = StartScene(SudokuType.SudokuDiagonal, 1).board;
+        CanPlacedPanel panel = (CanPlacedPanel)board;
         foreach (Transform cell in board.numPanelList)
         {
             SetText(cell, 0);
         }
+        SetText(board.totalArray[8, 7], 5);
+        Assert.True(panel.CanPlacedCurPanel(board.totalArray[0, 0], 5));
         SetText(board.totalArray[0, 0], 5);
         SetText(board.totalArray[0, 8], 6);
-        SetText(board.totalArray[8, 7], 5);
         Assert.True(board.CanPlacedSingle(board.totalArray[0, 0]));
         Assert.True(board.CanPlacedSingle(board.totalArray[0, 8]));
 
@@ -121,6 +123,8 @@ public class PlayTests : SceneFolder
 
         Assert.False(board.CanPlacedSingle(board.totalArray[0, 0]));
         Assert.False(board.CanPlacedSingle(board.totalArray[0, 8]));
+        Assert.False(panel.CanPlacedCurPanel(board.totalArray[4, 4], 5));
+        Assert.False(panel.CanPlacedCurPanel(board.totalArray[3, 5], 6));
     }
 
     [Fact]
