@@ -43,11 +43,6 @@ public class SceneFolder : SaveFolder
         board.Initialize();
         ((HouseInterface)board).AddHouse();
         board.CreateSudoku();
-        return Numbers(board);
-    }
-
-    protected static int[,] Numbers(Sudoku board)
-    {
         int[,] numbers = new int[board.sizeOfSudoku, board.sizeOfSudoku];
         for (int r = 0; r < board.sizeOfSudoku; r++)
         {
