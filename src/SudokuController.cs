@@ -25,9 +25,9 @@ public class SudokuController : MonoBehaviour
     public void AddNum(int num)
     {
         targetPanel.GetComponentInChildren<Text>().text = num.ToString();
+		ShowErrorTips(num);
         ClearAllBgTips();
         ShowWaringTips();
-		ShowErrorTips(num);
         CheckFinishCurLevel();
     } 
     /// <summary>

@@ -56,6 +56,10 @@ public class PlayTests : SceneFolder
         Assert.Equal(TipsType.Error, SudokuScene.TipOf(blank));
         Assert.Equal(TipsType.Error, SudokuScene.TipOf(peer));
         Assert.False(scene.ui.finishLevelWindow.gameObject.activeSelf);
+
+        scene.controller.AddNum(GeneratedAt(generated, blank));
+
+        Assert.DoesNotContain(scene.board.numPanelList, cell => SudokuScene.TipOf(cell) == TipsType.Error);
     }
 
     [Theory]
