@@ -226,32 +226,32 @@ public class Sudoku : MonoBehaviour
             {
                 if (GetCurColumn(targetPanels[j].GetComponent<NumPanelData>().indexOfColumn)[i] != targetPanels[j] && 
                     targetPanels[j].GetComponentInChildren<Text>().text != string.Empty && 
-                    GetCurColumnNumber(targetPanels[j].GetComponent<NumPanelData>().indexOfColumn)[i] == GetCurPanelNumber(targetPanels[j]) && 
-                    !clashPanel.Contains(GetCurColumn(targetPanels[j].GetComponent<NumPanelData>().indexOfColumn)[i]))
+                    GetCurColumnNumber(targetPanels[j].GetComponent<NumPanelData>().indexOfColumn)[i] == GetCurPanelNumber(targetPanels[j]))
                 {
-                    // The target is added once even when it clashes in several directions; the
-                    // peer is guarded by the Contains test in the condition.
+                    // The target and the peer are each added once, even when a cell clashes in
+                    // several directions or with a peer that an earlier cell already listed.
                     if(!clashPanel.Contains(targetPanels[j]))
                         clashPanel.Add(targetPanels[j]);
-                    clashPanel.Add(GetCurColumn(targetPanels[j].GetComponent<NumPanelData>().indexOfColumn)[i]);
+                    if (!clashPanel.Contains(GetCurColumn(targetPanels[j].GetComponent<NumPanelData>().indexOfColumn)[i]))
+                        clashPanel.Add(GetCurColumn(targetPanels[j].GetComponent<NumPanelData>().indexOfColumn)[i]);
                 }
                 if (GetCurRow(targetPanels[j].GetComponent<NumPanelData>().indexOfRow)[i] != targetPanels[j] && 
                     targetPanels[j].GetComponentInChildren<Text>().text != string.Empty && 
-                    GetCurRowNumber(targetPanels[j].GetComponent<NumPanelData>().indexOfRow)[i] == GetCurPanelNumber(targetPanels[j]) && 
-                    !clashPanel.Contains(GetCurRow(targetPanels[j].GetComponent<NumPanelData>().indexOfRow)[i]))
+                    GetCurRowNumber(targetPanels[j].GetComponent<NumPanelData>().indexOfRow)[i] == GetCurPanelNumber(targetPanels[j]))
                 {
                     if (!clashPanel.Contains(targetPanels[j]))
                         clashPanel.Add(targetPanels[j]);
-                    clashPanel.Add(GetCurRow(targetPanels[j].GetComponent<NumPanelData>().indexOfRow)[i]);
+                    if (!clashPanel.Contains(GetCurRow(targetPanels[j].GetComponent<NumPanelData>().indexOfRow)[i]))
+                        clashPanel.Add(GetCurRow(targetPanels[j].GetComponent<NumPanelData>().indexOfRow)[i]);
                 }
                 if (GetCurHouse(targetPanels[j].GetComponent<NumPanelData>().indexOfHouse)[i] != targetPanels[j] && 
                     targetPanels[j].GetComponentInChildren<Text>().text != string.Empty && 
-                    GetCurHouseNumber(targetPanels[j].GetComponent<NumPanelData>().indexOfHouse)[i] == GetCurPanelNumber(targetPanels[j]) && 
-                    !clashPanel.Contains(GetCurHouse(targetPanels[j].GetComponent<NumPanelData>().indexOfHouse)[i]))
+                    GetCurHouseNumber(targetPanels[j].GetComponent<NumPanelData>().indexOfHouse)[i] == GetCurPanelNumber(targetPanels[j]))
                 {
                     if (!clashPanel.Contains(targetPanels[j]))
                         clashPanel.Add(targetPanels[j]);
-                    clashPanel.Add(GetCurHouse(targetPanels[j].GetComponent<NumPanelData>().indexOfHouse)[i]);
+                    if (!clashPanel.Contains(GetCurHouse(targetPanels[j].GetComponent<NumPanelData>().indexOfHouse)[i]))
+                        clashPanel.Add(GetCurHouse(targetPanels[j].GetComponent<NumPanelData>().indexOfHouse)[i]);
                 }
                 
             }

@@ -62,6 +62,31 @@ public class PlayTests : SceneFolder
         Assert.DoesNotContain(scene.board.numPanelList, cell => SudokuScene.TipOf(cell) == TipsType.Error);
     }
 
+    [Fact]
+    public void Enter_TwoBlanksThatClashWithTheSameGivenCell_PaintsAllThreeError()
+    {
+        SudokuScene scene = StartScene(SudokuType.Sudoku9X9, 20);
+        List<Transform> blanked = Blanked(scene.board);
+        Transform[] clash = (from given in scene.board.numPanelList.Except(blanked)
+                             let data = given.GetComponent<NumPanelData>()
+                             from first in scene.board.GetCurRow(data.indexOfRow).Intersect(blanked)
+                             from second in scene.board.GetCurColumn(data.indexOfColumn).Intersect(blanked)
+                             where !Peers(scene.board, first).Contains(second)
+                             select new[] { first, second, given }).First();
+        foreach (Transform cell in scene.board.numPanelList)
+        {
+            SetText(cell, 0);
+        }
+        SetText(clash[2], 5);
+
+        scene.controller.SetTargetPanel(clash[0]);
+        scene.controller.AddNum(5);
+        scene.controller.SetTargetPanel(clash[1]);
+        scene.controller.AddNum(5);
+
+        Assert.All(clash, cell => Assert.Equal(TipsType.Error, SudokuScene.TipOf(cell)));
+    }
+
     [Theory]
     [InlineData(SudokuType.Sudoku4X4)]
     [InlineData(SudokuType.Sudoku6X6)]
