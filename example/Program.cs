@@ -67,7 +67,7 @@ public static class Program
                     levelManager.LastLevel();
                     GameDateManager.SaveDataWithFile();
                     break;
-                case "level" when first >= 1 && first <= GameDateManager.MaxLevelOf9x9:
+                case "level" when first >= 1 && first <= GameDateManager.MaxLevelOf(levelManager.curType):
                     levelManager.SelectLevel(first);
                     GameDateManager.SaveDataWithFile();
                     break;

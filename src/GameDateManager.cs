@@ -228,6 +228,58 @@ public class  GameDateManager {
     public static string QuitSaveTransformNoneArray { get => mQuitSaveTransformNoneArray; set => mQuitSaveTransformNoneArray = value; }
 
     /// <summary>
+    /// 某一类型的当前关卡
+    /// </summary>
+    public static ref int CurSudokuLevel(SudokuType type)
+    {
+        switch (type)
+        {
+            case SudokuType.Sudoku4X4:
+                return ref mCurSudokuLevel4x4;
+            case SudokuType.Sudoku6X6:
+                return ref mCurSudokuLevel6x6;
+            case SudokuType.Sudoku8X8:
+                return ref mCurSudokuLevel8x8;
+            case SudokuType.SudokuDiagonal:
+                return ref mCurSudokuLevelDiagonal;
+            case SudokuType.SudokuJigsaw:
+                return ref mCurSudokuLevelJigsaw;
+            case SudokuType.SudokuKiller:
+                return ref mCurSudokuLevelKiller;
+            case SudokuType.SudokuMulti:
+                return ref mCurSudokuLevelMulti;
+            default:
+                return ref mCurSudokuLevel9x9;
+        }
+    }
+
+    /// <summary>
+    /// 某一类型的最大关卡数目
+    /// </summary>
+    public static int MaxLevelOf(SudokuType type)
+    {
+        switch (type)
+        {
+            case SudokuType.Sudoku4X4:
+                return mMaxLevelOf4x4;
+            case SudokuType.Sudoku6X6:
+                return mMaxLevelOf6x6;
+            case SudokuType.Sudoku8X8:
+                return mMaxLevelOf8x8;
+            case SudokuType.SudokuDiagonal:
+                return mMaxLevelOfDiagonal;
+            case SudokuType.SudokuJigsaw:
+                return mMaxLevelOfJigsaw;
+            case SudokuType.SudokuKiller:
+                return mMaxLevelOfKiller;
+            case SudokuType.SudokuMulti:
+                return mMaxLevelOfMulti;
+            default:
+                return mMaxLevelOf9x9;
+        }
+    }
+
+    /// <summary>
     /// 加载游戏数据
     /// </summary>
     public static void LoadSaveData()

@@ -21,7 +21,7 @@ public class LevelManager : Singleton<LevelManager>
   /// </summary>
   public void ResetLevel()
   {
-    GameDateManager.CurSudokuLevel9x9 = 1;
+    GameDateManager.CurSudokuLevel(curType) = 1;
   }
 
   /// <summary>
@@ -29,9 +29,11 @@ public class LevelManager : Singleton<LevelManager>
   /// </summary>
   public void LastLevel()
   {
-    // Only the 9x9 level moves here, whatever curType is; no check against MaxLevelOf9x9 is made,
-    // so the value can pass the level count.
-    GameDateManager.CurSudokuLevel9x9++;
+    // The level of curType moves on, and stops at that type's maximum.
+    if (GameDateManager.CurSudokuLevel(curType) < GameDateManager.MaxLevelOf(curType))
+    {
+      GameDateManager.CurSudokuLevel(curType)++;
+    }
   }
 
   /// <summary>
@@ -49,11 +51,11 @@ public class LevelManager : Singleton<LevelManager>
   public void SelectLevel(int level)
   {
     // Picking the level already current leaves the data untouched.
-    if (level == GameDateManager.CurSudokuLevel9x9)
+    if (level == GameDateManager.CurSudokuLevel(curType))
     {
       return;
     }
-    GameDateManager.CurSudokuLevel9x9 = level;
+    GameDateManager.CurSudokuLevel(curType) = level;
 
   }
   /// <summary>

@@ -30,24 +30,6 @@ public class SudokuManager : Singleton<SudokuManager>
     /// </summary>
     public int GetCurLevel()
     {
-        switch (sudokuType)
-        {
-            case SudokuType.Sudoku4X4:
-                return GameDateManager.CurSudokuLevel4x4;
-            case SudokuType.Sudoku6X6:
-                return GameDateManager.CurSudokuLevel6x6;
-            case SudokuType.Sudoku8X8:
-                return GameDateManager.CurSudokuLevel8x8;
-            case SudokuType.SudokuDiagonal:
-                return GameDateManager.CurSudokuLevelDiagonal;
-            case SudokuType.SudokuJigsaw:
-                return GameDateManager.CurSudokuLevelJigsaw;
-            case SudokuType.SudokuKiller:
-                return GameDateManager.CurSudokuLevelKiller;
-            case SudokuType.SudokuMulti:
-                return GameDateManager.CurSudokuLevelMulti;
-            default:
-                return GameDateManager.CurSudokuLevel9x9;
-        }
+        return GameDateManager.CurSudokuLevel(sudokuType);
     }
 }

@@ -9,27 +9,7 @@ public class SceneFolder : SaveFolder
 {
     protected static SudokuScene StartScene(SudokuType type, int level)
     {
-        switch (type)
-        {
-            case SudokuType.Sudoku4X4:
-                GameDateManager.CurSudokuLevel4x4 = level;
-                break;
-            case SudokuType.Sudoku6X6:
-                GameDateManager.CurSudokuLevel6x6 = level;
-                break;
-            case SudokuType.SudokuDiagonal:
-                GameDateManager.CurSudokuLevelDiagonal = level;
-                break;
-            case SudokuType.SudokuJigsaw:
-                GameDateManager.CurSudokuLevelJigsaw = level;
-                break;
-            case SudokuType.SudokuKiller:
-                GameDateManager.CurSudokuLevelKiller = level;
-                break;
-            default:
-                GameDateManager.CurSudokuLevel9x9 = level;
-                break;
-        }
+        GameDateManager.CurSudokuLevel(type) = level;
         GameDateManager.SaveDataWithFile();
         return SudokuScene.Load(type);
     }
