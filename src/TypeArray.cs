@@ -45,7 +45,7 @@ public class TypeArray6X6
 }
 
 /// <summary>
-/// 八宫格的宫
+/// 八宫格的八个宫
 /// </summary>
 [Serializable]
 public class TypeArray8X8
@@ -54,6 +54,10 @@ public class TypeArray8X8
     public Transform[] secondHouse;
     public Transform[] thirdHouse;
     public Transform[] fourthHouse;
+    public Transform[] fifthHouse;
+    public Transform[] sixthHouse;
+    public Transform[] seventhHouse;
+    public Transform[] eighthHouse;
 }
 
 /// <summary>
