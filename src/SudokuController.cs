@@ -73,6 +73,10 @@ public class SudokuController : MonoBehaviour
         if (randomMaskList.Contains(targetPanel))
         {
             targetPanel.GetComponentInChildren<Text>().text = string.Empty;
+            // The clashes and tips are worked out again without the deleted number.
+            errorList = mSudoku.GetClashPanel(randomMaskList);
+            ClearAllBgTips();
+            ShowWaringTips();
         }
     }
     /// <summary>
@@ -84,6 +88,9 @@ public class SudokuController : MonoBehaviour
         {
             randomMaskList[i].GetComponentInChildren<Text>().text = string.Empty;
         }
+        // With every entered number gone nothing clashes, and the tips are cleared.
+        errorList.Clear();
+        ClearAllBgTips();
     }
 
     public void SetTargetPanel(Transform targetPanel)
