@@ -139,26 +139,24 @@ public class SudokuDiagonal : Sudoku, HouseInterface, CanPlacedPanel
   /// <returns></returns>
   public bool CanPlacedCurPanel(Transform transPanel,int numInput)
   {
-    //获取面板i,j,index
-    int curI = transPanel.GetComponent<NumPanelData>().indexOfColumn;
-    // indexOfColumn feeds curI and indexOfRow feeds curJ; GetCurColumnNumber takes the first,
-    // GetCurRowNumber the second.
-    int curJ = transPanel.GetComponent<NumPanelData>().indexOfRow;
-    int curIndex = transPanel.GetComponent<NumPanelData>().indexOfHouse;
+    //获取面板的列、行、宫索引
+    int indexOfColumn = transPanel.GetComponent<NumPanelData>().indexOfColumn;
+    int indexOfRow = transPanel.GetComponent<NumPanelData>().indexOfRow;
+    int indexOfHouse = transPanel.GetComponent<NumPanelData>().indexOfHouse;
     //获取行列宫
-    int[] col = GetCurColumnNumber(curI);//获取列存储数字的数组值
-    int[] row = GetCurRowNumber(curJ);//获取行存储数字的数组值
+    int[] col = GetCurColumnNumber(indexOfColumn);//获取列存储数字的数组值
+    int[] row = GetCurRowNumber(indexOfRow);//获取行存储数字的数组值
     // Empty cells read as 0, so numInput should be 1 or higher, or an empty cell counts as a
     // clash.
-    int[] house = GetCurHouseNumber(curIndex);//获取宫存储数字的数组值
+    int[] house = GetCurHouseNumber(indexOfHouse);//获取宫存储数字的数组值
     //进行判断
     for (int i = 0; i < sizeOfSudoku; i++)
     {
       //依次判断本宫一维数组里，col，row，house数组是否有和自己一样的数字
       if (numInput == col[i] || numInput == row[i] ||
           numInput == house[i] ||
-          (curI == curJ && numInput == GetCurPanelNumber(diagonalArrayL[i])) ||
-          (curI + curJ == 8 && numInput == GetCurPanelNumber(diagonalArrayR[i])))
+          (indexOfColumn == indexOfRow && numInput == GetCurPanelNumber(diagonalArrayL[i])) ||
+          (indexOfColumn + indexOfRow == 8 && numInput == GetCurPanelNumber(diagonalArrayR[i])))
       {
         //非法
         return false;

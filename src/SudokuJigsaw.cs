@@ -55,16 +55,15 @@ public class SudokuJigsaw : Sudoku, HouseInterface, CanPlacedPanel
   /// <returns></returns>
   public bool CanPlacedCurPanel(Transform transPanel,int numInput)
   {
-    //获取面板i,j,index
-    int curI = transPanel.GetComponent<NumPanelData>().indexOfColumn;
-    // indexOfColumn goes to the column lookup, indexOfRow to the row lookup.
-    int curJ = transPanel.GetComponent<NumPanelData>().indexOfRow;
-    int curIndex = transPanel.GetComponent<NumPanelData>().indexOfHouse;
+    //获取面板的列、行、宫索引
+    int indexOfColumn = transPanel.GetComponent<NumPanelData>().indexOfColumn;
+    int indexOfRow = transPanel.GetComponent<NumPanelData>().indexOfRow;
+    int indexOfHouse = transPanel.GetComponent<NumPanelData>().indexOfHouse;
     //获取行列宫
-    int[] col = GetCurColumnNumber(curI);//获取列存储数字的数组值
-    int[] row = GetCurRowNumber(curJ);//获取行存储数字的数组值
+    int[] col = GetCurColumnNumber(indexOfColumn);//获取列存储数字的数组值
+    int[] row = GetCurRowNumber(indexOfRow);//获取行存储数字的数组值
     // The house index comes from AddHouse, so the jigsaw regions hold only once AddHouse has run.
-    int[] house = GetCurHouseNumber(curIndex);//获取宫存储数字的数组值
+    int[] house = GetCurHouseNumber(indexOfHouse);//获取宫存储数字的数组值
     //进行判断
     for (int i = 0; i < sizeOfSudoku; i++)
     {
