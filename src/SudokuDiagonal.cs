@@ -82,8 +82,6 @@ public class SudokuDiagonal : Sudoku, HouseInterface, CanPlacedPanel
       // An empty cell is never treated as a valid placement.
       return false;
     }
-    //转化成int变量
-    int tempInt = int.Parse(trans.GetComponentInChildren<Text>().text);
 
     // The cell is compared with each diagonal slot to find which line or lines it lies on; only
     // those lines are then scanned.
