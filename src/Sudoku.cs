@@ -100,14 +100,14 @@ public class Sudoku : MonoBehaviour
     /// 判断Grid是否符合标准
     /// </summary>
     /// <returns></returns>
-    public bool CanPlacedSingle(Transform[] go, int numPlaced)
+    public bool CanPlacedSingle(Transform[] trans, int numPlaced)
     {
-        int[] array = new int[go.Length];
-        for (int i = 0; i < go.Length; i++)
+        int[] array = new int[trans.Length];
+        for (int i = 0; i < trans.Length; i++)
         {
             // int.Parse throws on an empty cell, so every cell passed in must already hold a
             // number.
-            array[i] = int.Parse(go[i].GetComponentInChildren<Text>().text);
+            array[i] = int.Parse(trans[i].GetComponentInChildren<Text>().text);
         }
         // The array is never null here; this branch only catches an empty input, which counts as
         // not placeable.
